@@ -1,0 +1,22 @@
+using System;
+using System.Threading;
+using Cysharp.Threading.Tasks;
+using UnityEngine;
+
+namespace Code.Infrastructure.UI
+{
+    public abstract class UIPanel : MonoBehaviour, IDisposable
+    {
+        public UIPanelType PanelType { get; set; }
+
+        public abstract UniTask Open(CancellationToken cts = default);
+        public abstract UniTask Close(CancellationToken cts = default);
+
+        public void Dispose()
+        {
+            // Unity destroys the whole GameObject at the end of the current frame, not
+            // immediately.
+            Destroy(gameObject);
+        }
+    }
+}
