@@ -1,14 +1,8 @@
 using System;
 using Code.Infrastructure.App;
 using Code.Infrastructure.Audio;
-using Code.Infrastructure.Audio.Debugger;
 using Code.Infrastructure.Audio.Factory;
-using Code.Infrastructure.Audio.Input;
-using Code.Infrastructure.Audio.Providers;
-using Code.Infrastructure.UI.Screens.SFXDebugger;
-using Code.Infrastructure.UI.View;
 using Cysharp.Threading.Tasks;
-using Cysharp.Threading.Tasks.Linq;
 using Reflex.Core;
 using UnityEngine;
 

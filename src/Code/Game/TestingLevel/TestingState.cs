@@ -1,16 +1,14 @@
 using System.Threading;
 using Code.Game.Gameplay.Player;
+using Code.Game.Gameplay.Player.Factory;
 using Code.Infrastructure.App;
-using Code.Infrastructure.AssetProvider.AssetPicker;
 using Code.Infrastructure.Camera;
 using Code.Infrastructure.Configs;
 using Code.Infrastructure.Generators;
-using Code.Infrastructure.Modding;
 using Code.Infrastructure.SceneLoader;
 using Code.Infrastructure.StateMachine;
 using Code.OfficeGame.Player;
 using Cysharp.Threading.Tasks;
-using InGameMenu.Infrastructure.Modding;
 using Reflex.Attributes;
 using UnityEngine.SceneManagement;
 
@@ -36,7 +34,7 @@ namespace Code.Game.TestingLevel
           
           // The cast requires the machine to start in OpenMovement. Any other current state throws
           // InvalidCastException.
-          OpenMovementCameraState openMovementCameraState = (OpenMovementCameraState)cameraStateMachine.CurrentState;
+          OpenMovementCameraState openMovementCameraState = (OpenMovementCameraState)cameraStateMachine.CurrentBaseState;
           LocationTransitionState locationTransition = (LocationTransitionState)cameraStateMachine.GetState(CameraMode.LocationTransition);
           
           // The player the factory creates becomes the follow target of the open-movement camera.

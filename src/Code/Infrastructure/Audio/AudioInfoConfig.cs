@@ -1,6 +1,4 @@
 using System;
-using Code.Infrastructure.Audio.Debugger.Configs;
-using Code.Infrastructure.DebugHub;
 using Code.Infrastructure.Generators;
 using Cysharp.Threading.Tasks;
 using UnityEngine;

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Net.Mime;
 using System.Threading;
 using Alchemy.Inspector;
-using Code.Infrastructure.Audio.Debugger;
-using Code.Infrastructure.Audio.Debugger.Configs;
-using Code.Infrastructure.DebugHub;
 using Cysharp.Threading.Tasks;
 using Reflex.Attributes;
 using UnityEngine;
@@ -27,8 +24,8 @@ namespace Code.Infrastructure.Audio
         private readonly Dictionary<AudioPartitionIdPair, CancellationTokenSource>
             audioPartitionLoopingClipCancellationSources = new();
         
-        private IAudioFactory audioFactory;
-        private IAudioSourcePool audioSourcePool;
+        [Inject] private IAudioFactory audioFactory;
+        [Inject] private IAudioSourcePool audioSourcePool;
         private AudioMixer mixer;
 
         public void SetAudioListener(AudioListener listener)
@@ -36,7 +33,7 @@ namespace Code.Infrastructure.Audio
             // The follower is given the main camera as its target; Camera.main must exist when
             // this runs.
             listener.gameObject.AddComponent<AudioSourceFollower>().FollowTarget =
-                Camera.main.transform;
+                UnityEngine.Camera.main.transform;
         }
 
         public async UniTask LoadMixerAsset()

@@ -1,4 +1,3 @@
-using Code.Infrastructure.Audio.Debugger.Configs;
 using Code.Infrastructure.Generators;
 using UnityEngine;
 using UnityEngine.AddressableAssets;

@@ -1,5 +1,3 @@
-using Code.Infrastructure.Audio.Debugger.Configs;
-using Code.Infrastructure.Audio.Debugger.View;
 using Code.Infrastructure.Generators;
 using UnityEngine;
 

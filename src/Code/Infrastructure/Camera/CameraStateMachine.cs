@@ -5,13 +5,22 @@ using Code.Infrastructure.StateMachine;
 
 namespace Code.Infrastructure.Camera
 {
-    [StateMachine(typeof(CameraStateMachineContext), typeof(CameraMode))]
+    [Generators.StateMachine(typeof(CameraStateMachineContext), typeof(CameraMode))]
     public class CameraStateMachine : AbstractStateMachine<CameraMode,CameraStateMachineContext>
     {
         /// <summary>
         /// StateMachineContext.cameraLoadedData must be assigned before this is read.
         /// </summary>
         public UnityEngine.Camera Camera => StateMachineContext.cameraLoadedData.Camera;
+
+        private BaseCameraState _currentState => (BaseCameraState)CurrentBaseState;
+
+        public BaseCameraState GetState(CameraMode cameraMode) => (BaseCameraState)States[cameraMode];
+
+        public void SetCameraLoadedData(CameraStateMachineContext.CameraLoadedData cameraLoadedData)
+        {
+            StateMachineContext.cameraLoadedData = cameraLoadedData;
+        }
 
         /// <summary>
         /// Forwards the frame to the current state, so a state must be current before this is

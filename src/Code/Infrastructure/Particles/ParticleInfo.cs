@@ -1,5 +1,4 @@
 using Code.Infrastructure.Generators;
-using UnityEditor;
 using UnityEngine;
 using UnityEngine.AddressableAssets;
 

@@ -1,7 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
+using Code.Infrastructure.Generators;
 using Code.Infrastructure.Utils;
 using Cysharp.Threading.Tasks;
+using Reflex.Attributes;
+using Reflex.Core;
+using Reflex.Injectors;
 
 namespace Code.Infrastructure.StateMachine
 {
@@ -19,6 +24,35 @@ namespace Code.Infrastructure.StateMachine
         /// </summary>
         public BaseState<TStateEnum, TStateMachineContext> CurrentBaseState => States[CurrentState];
         protected TStateMachineContext StateMachineContext { get; }
+
+        protected AbstractStateMachine()
+        {
+            StateMachineContext = new TStateMachineContext();
+        }
+
+        /// <summary>
+        /// Fills the context from the container and registers one instance of each [State] class of
+        /// this enum and context type.
+        /// </summary>
+        [Inject]
+        private void CreateStates(Container container)
+        {
+            AttributeInjector.Inject(StateMachineContext, container);
+            States = new Dictionary<TStateEnum, BaseState<TStateEnum, TStateMachineContext>>();
+            StatesTypes = new Dictionary<TStateEnum, Type>();
+            foreach (var type in GetType().Assembly.GetTypes())
+            {
+                var state = type.GetCustomAttribute<State>();
+                if (state == null || state.StateEnum != typeof(TStateEnum) ||
+                    state.StateMachineContext != typeof(TStateMachineContext))
+                    continue;
+
+                var instance = (BaseState<TStateEnum, TStateMachineContext>)Activator.CreateInstance(type);
+                instance.Initialize(StateMachineContext, container);
+                States[instance.MyState] = instance;
+                StatesTypes[instance.MyState] = type;
+            }
+        }
 
         public virtual async UniTask SwitchState(TStateEnum nextState)
         {

@@ -1,4 +1,5 @@
 using Cysharp.Threading.Tasks;
+using Reflex.Core;
 
 namespace Code.Infrastructure.StateMachine
 {
@@ -6,7 +7,15 @@ namespace Code.Infrastructure.StateMachine
     {
         public abstract TEnum MyState { get; }
 
-        protected TStateMachineContext Context { get; }
+        protected TStateMachineContext Context { get; private set; }
+
+        protected Container Container { get; private set; }
+
+        internal void Initialize(TStateMachineContext context, Container container)
+        {
+            Context = context;
+            Container = container;
+        }
 
         /// <summary>
         /// Both hooks finish at once by default, so subclasses override only what they need.

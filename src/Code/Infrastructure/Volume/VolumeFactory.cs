@@ -14,15 +14,15 @@ namespace Code.Infrastructure.Volume
         /// </summary>
         public async UniTask LoadConfigs()
         {
-            _multipleConfig = new MultipleConfig<VolumeSetup>();
+            _multipleConfig = new MultipleConfig<VolumeSettings>();
             await _multipleConfig.LoadConfigs();
         }
 
         public async UniTask<UnityEngine.Rendering.Volume> LoadVolume(VolumeId volumeId, Transform transform = null)
         {
-            // Assumes a VolumeSetup with this id was loaded; the result is used without a check.
+            // Assumes a VolumeSettings with this id was loaded; the result is used without a check.
             var setup = _multipleConfig.Configs.FindConfigById(volumeId);
-            var volume = await _gameObjectsFactory.CreateGameObject(setup.VolumePrefabRef, transform);
+            var volume = await _gameObjectsFactory.CreateGameObject(setup.prefab, transform);
             volume.ApplyProfile(setup);
             return volume;
         }

@@ -65,7 +65,7 @@ namespace Code.Game.Gameplay.Player
         public void SetInputs(ref PlayerCharacterInputs inputs)
         {
             // Calculate inputs
-            var forward = Vector3.Cross(Motor.CharacterUp, -inputs.CameraRotation * Vector3.right);
+            var forward = Vector3.Cross(Motor.CharacterUp, -(inputs.CameraRotation * Vector3.right));
             var right = Vector3.Cross(forward, Motor.CharacterUp);
             // Clamping to length 1 stops diagonal input from moving faster: (1,1) becomes about
             // (0.71,0.71).

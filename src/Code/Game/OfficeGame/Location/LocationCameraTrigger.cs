@@ -1,5 +1,4 @@
 using Code.Infrastructure.Camera;
-using Code.Infrastructure.Camera.Configs;
 using ObservableCollections;
 using TinyGoose.Tremble;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Code.Infrastructure.Camera.Configs;
 using TinyGoose.Tremble;
 using UnityEngine;
 

@@ -1,7 +1,5 @@
 using Code.Infrastructure.Camera;
-using Code.Infrastructure.Camera.Configs;
 using TinyGoose.Tremble;
-using UnityEditor;
 using UnityEngine;
 
 namespace Code.Game.OfficeGame.Location

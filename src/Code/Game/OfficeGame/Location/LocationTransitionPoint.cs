@@ -1,4 +1,3 @@
-using Code.Infrastructure.Camera.Configs;
 using TinyGoose.Tremble;
 using Unity.VisualScripting;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using Code.Game.Gameplay.Player;
 using Code.Infrastructure.AssetManagement;
-using Code.Infrastructure.Camera.Configs;
 using Cysharp.Threading.Tasks;
 using Reflex.Attributes;
 using UnityEngine;

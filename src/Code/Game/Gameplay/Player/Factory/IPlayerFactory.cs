@@ -1,3 +1,4 @@
+using System.Threading;
 using Cysharp.Threading.Tasks;
 using Reflex.Core;
 using UnityEngine;
@@ -9,7 +10,10 @@ namespace Code.Game.Gameplay.Player.Factory
     /// </summary>
     public interface IPlayerFactory
     {
-        UniTask<GameObject> CreatePlayer();
+        /// <summary>
+        /// Yields the created player's transform; a cancelled source stops the creation.
+        /// </summary>
+        UniTask<Transform> Create(CancellationTokenSource cancellationTokenSource);
         void InjectPlayer(Container container);
     }
 }

@@ -1,9 +1,11 @@
-using Code.Infrastructure.Logger;
+using System.Threading;
+using Code.Infrastructure.AssetManagement;
 using Code.Infrastructure.UI;
-using Code.Infrastructure.UI.View;
+using Code.Infrastructure.Utils;
 using Cysharp.Threading.Tasks;
 using Reflex.Attributes;
 using Reflex.Core;
+using Reflex.Injectors;
 using UnityEngine;
 using UnityEngine.AddressableAssets;
 using UnityEngine.ResourceManagement.AsyncOperations;
@@ -11,22 +13,37 @@ using UnityEngine.ResourceManagement.AsyncOperations;
 namespace Code.Game.Gameplay.Player.Factory
 {
     /// <summary>
-    /// Player factory; CreatePlayer currently always yields null.
+    /// Player factory; the created player's controller drives its motor.
     /// </summary>
     public class PlayerFactory : System.IDisposable, IPlayerFactory
     {
-        public async UniTask<GameObject> CreatePlayer()
+        [Inject] private IGameObjectFactory<Transform> _gameObjectFactory;
+        private SingleConfig<PlayerFactorySettings> _settings;
+        private Transform _player;
+
+        public async UniTask<Transform> Create(CancellationTokenSource cancellationTokenSource)
         {
-            GameObject player = null;
-            return player;
+            _settings = new SingleConfig<PlayerFactorySettings>();
+            var settings = await _settings.LoadConfig();
+            cancellationTokenSource.Token.ThrowIfCancellationRequested();
+
+            _player = await _gameObjectFactory.CreateGameObject(settings.Player);
+            var controller = _player.GetComponent<PlayerMovementController>();
+            controller.Motor.CharacterController = controller;
+            return _player;
         }
 
         public void InjectPlayer(Container container)
         {
+            foreach (var component in _player.gameObject.GetComponents<Component>())
+            {
+                AttributeInjector.Inject(component, container);
+            }
         }
 
         public void Dispose()
         {
+            _settings?.Dispose();
         }
     }
 }

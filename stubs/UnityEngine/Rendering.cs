@@ -1,0 +1,10 @@
+// Stand-in for UnityEngine.Rendering's post-processing Volume: a component with no rendering.
+namespace UnityEngine.Rendering
+{
+    public class Volume : Behaviour
+    {
+        public bool isGlobal;
+        public float priority;
+        public float weight = 1f;
+    }
+}
