@@ -32,6 +32,7 @@ namespace UnityEngine.InputSystem
     public class InputAction
     {
         public string name;
+        public string expectedControlType;
 
         public event Action<CallbackContext> performed;
         public event Action<CallbackContext> canceled;
