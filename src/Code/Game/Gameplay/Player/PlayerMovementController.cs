@@ -66,7 +66,7 @@ namespace Code.Game.Gameplay.Player
         {
             // Calculate inputs
             var forward = Vector3.Cross(Motor.CharacterUp, -(inputs.CameraRotation * Vector3.right));
-            var right = Vector3.Cross(forward, Motor.CharacterUp);
+            var right = Vector3.Cross(Motor.CharacterUp, forward);
             // Clamping to length 1 stops diagonal input from moving faster: (1,1) becomes about
             // (0.71,0.71).
             var moveVector = Vector3.ClampMagnitude(right * inputs.MoveAxisRight + forward * inputs.MoveAxisForward, 1);
