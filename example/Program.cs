@@ -27,7 +27,7 @@ while (!(player = UnityEngine.Object.FindObjectOfType<PlayerMovementController>(
 var cameraStateMachine = container.Resolve<CameraStateMachine>();
 var camera = cameraStateMachine.Camera;
 Console.WriteLine($"Camera mode: {cameraStateMachine.CurrentState}");
-Console.WriteLine($"Camera: orthographic {camera.orthographic}, field of view {camera.fieldOfView}, " +
+Console.WriteLine($"Camera: orthographic {camera.orthographic} (size {camera.orthographicSize}), field of view {camera.fieldOfView}, " +
                   $"clip {camera.nearClipPlane}..{camera.farClipPlane}, clear flags {camera.clearFlags}");
 
 for (var frame = 0; frame <= 150; frame++)

@@ -31,9 +31,9 @@ namespace Code.Infrastructure.UI
             // An explicit parent wins; otherwise gameplayCanvas chooses GameplayCanvas or Canvas
             // as the parent.
             var panel = await _gameObjectFactory.CreateGameObject(config.GetReference(panelType), parent != null ? parent : (gameplayCanvas ? GameplayCanvas.transform : Canvas.transform));
+            panel.PanelType = panelType;
             // Whenever the panel's GameObject is destroyed, by any code, its PanelType is pushed
             // to _disposedPanels.
-            panel.PanelType = panelType;
             panel.OnDestroyAsObservable().Subscribe(onNext: _ => _disposedPanels.OnNext(panel.PanelType));
 
             return panel;
