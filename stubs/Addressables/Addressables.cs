@@ -76,7 +76,6 @@ namespace UnityEngine.AddressableAssets
         public AssetReference(string guid) => AssetGUID = guid;
 
         public string AssetGUID { get; }
-        public object RuntimeKey => AssetGUID;
 
         public AsyncOperationHandle<TObject> LoadAssetAsync<TObject>() => Addressables.LoadAssetAsync<TObject>(this);
 

@@ -5,6 +5,5 @@ namespace UnityEngine.Rendering
     {
         public bool isGlobal;
         public float priority;
-        public float weight = 1f;
     }
 }

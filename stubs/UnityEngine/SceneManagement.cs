@@ -17,8 +17,6 @@ namespace UnityEngine.SceneManagement
 
         public string name { get; internal set; }
         public bool isLoaded => SceneManager.LoadedScenes.Contains(this);
-
-        public bool IsValid() => handle != 0;
     }
 
     public static class SceneManager
