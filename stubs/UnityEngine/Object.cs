@@ -54,8 +54,8 @@ namespace UnityEngine
                 return;
             }
 
-            if (obj is Component component1)
-                component1.gameObject.components.Remove(component1);
+            if (obj is Component destroyedComponent)
+                destroyedComponent.gameObject.components.Remove(destroyedComponent);
             obj.destroyed = true;
         }
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Code.Infrastructure.Utils;
 using Cysharp.Threading.Tasks;
@@ -22,7 +23,7 @@ namespace Code.Infrastructure.Particles
 
         public async UniTask LoadParticleSystems(ParticlePartition partition)
         {
-            foreach (var particleInfo in _particleInfos.Configs.Where(info => info.particlePartition == partition))
+            foreach (var particleInfo in InfosOf(partition))
             {
                 var prefab = await particleInfo.particleSystem.LoadAssetAsync<GameObject>();
                 _poolManager.CreatePoolOfParticles(particleInfo, prefab.GetComponent<ParticleSystem>());
@@ -31,7 +32,7 @@ namespace Code.Infrastructure.Particles
 
         public void ReleaseParticles(ParticlePartition partition)
         {
-            foreach (var particleInfo in _particleInfos.Configs.Where(info => info.particlePartition == partition))
+            foreach (var particleInfo in InfosOf(partition))
             {
                 _poolManager.DeletePoolOfParticles(partition, particleInfo.particleId);
                 particleInfo.particleSystem.ReleaseAsset();
@@ -41,6 +42,11 @@ namespace Code.Infrastructure.Particles
         public void Dispose()
         {
             _particleInfos?.Dispose();
+        }
+
+        private IEnumerable<ParticleInfo> InfosOf(ParticlePartition partition)
+        {
+            return _particleInfos.Configs.Where(info => info.particlePartition == partition);
         }
     }
 }
