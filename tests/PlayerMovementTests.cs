@@ -11,7 +11,7 @@ namespace Tests
         public void FallsWithGravityThenMovesOnTheGround()
         {
             var gameObject = new GameObject("Player");
-            gameObject.transform.position = new Vector3(0, 0.5f, 0);
+            gameObject.transform.position = new Vector3(0, 3f, 0);
             var motor = gameObject.AddComponent<KinematicCharacterMotor>();
             motor.Capsule = gameObject.AddComponent<CapsuleCollider>();
             var controller = gameObject.AddComponent<PlayerMovementController>();
@@ -24,9 +24,13 @@ namespace Tests
 
             motor.Simulate(Time.deltaTime);
             Assert.True(motor.BaseVelocity.y < 0);
-            Assert.True(gameObject.transform.position.y < 0.5f);
+            Assert.True(gameObject.transform.position.y < 3f);
             Assert.False(motor.GroundingStatus.IsStableOnGround);
-            for (var frame = 0; frame < 100; frame++)
+            for (var frame = 1; frame < 10; frame++)
+                motor.Simulate(Time.deltaTime);
+            Assert.False(motor.GroundingStatus.IsStableOnGround);
+            Assert.Equal(-30f * 10 * Time.deltaTime, motor.BaseVelocity.y, 3);
+            for (var frame = 10; frame < 25; frame++)
                 motor.Simulate(Time.deltaTime);
             Assert.Equal(0f, gameObject.transform.position.y);
             Assert.True(motor.GroundingStatus.IsStableOnGround);

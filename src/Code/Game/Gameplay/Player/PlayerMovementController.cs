@@ -226,12 +226,7 @@ namespace Code.Game.Gameplay.Player
             if (Motor.GroundingStatus.IsStableOnGround)
                 return;
 
-            // While already falling along gravity only the planar part of gravity is added, so
-            // vertical fall speed does not grow further in the air.
-            if (Vector3.Dot(currentVelocity, Gravity) > 0f)
-                currentVelocity += Vector3.ProjectOnPlane(Gravity, Motor.CharacterUp) * deltaTime;
-            else
-                currentVelocity += Gravity * deltaTime;
+            currentVelocity += Gravity * deltaTime;
         }
 
         public void AfterCharacterUpdate(float deltaTime)
