@@ -19,6 +19,8 @@ namespace Tests
             controller.Gravity = new Vector3(0, -30, 0);
             controller.MaxStableMoveSpeed = 4;
             controller.StableMovementSharpness = 15;
+            controller.OrientationMethod = OrientationMethod.TowardsMovement;
+            controller.OrientationSharpness = 10;
             motor.CharacterController = controller;
             Time.deltaTime = 0.02f;
 
@@ -47,6 +49,7 @@ namespace Tests
             Assert.Equal(position.x, position.z, 3);
             Assert.InRange(motor.BaseVelocity.magnitude, 3.9f, 4.001f);
             Assert.Equal(0f, position.y);
+            Assert.InRange(Vector3.Angle(controller.CurrentRotation * Vector3.forward, new Vector3(1, 0, 1)), 0f, 1.5f);
         }
     }
 }

@@ -9,35 +9,36 @@ namespace Code.Infrastructure.Utils
 {
     public class MultipleConfig<TConfig> : IDisposable where TConfig : ScriptableObject
     {
+        private AsyncOperationHandle<IList<TConfig>> _operation;
+
         public IList<TConfig> Configs { get; private set; }
 
         public async UniTask<IList<TConfig>> LoadConfigs()
         {
             // The label is the class name of TConfig, so every config asset must carry exactly
             // that label; the null callback means no per-asset handler.
-            AsyncOperationHandle<IList<TConfig>> operation = Addressables.LoadAssetsAsync<TConfig>(typeof(TConfig).Name, null);
-            Configs = await operation.Task;
+            _operation = Addressables.LoadAssetsAsync<TConfig>(typeof(TConfig).Name, null);
+            Configs = await _operation.Task;
 
             return Configs;
         }
 
         public void Dispose()
         {
-            for (int i = 0; i < Configs.Count; i++)
-            {
-                Addressables.Release(Configs[i]);
-            }
+            Addressables.Release(_operation);
         }
     }
 
     public class SingleConfig<TConfig> : IDisposable where TConfig : ScriptableObject
     {
+        private AsyncOperationHandle<IList<TConfig>> _operation;
+
         public TConfig Config { get; private set; }
 
         public async UniTask<TConfig> LoadConfig()
         {
-            AsyncOperationHandle<IList<TConfig>> operation = Addressables.LoadAssetsAsync<TConfig>(typeof(TConfig).Name, null);
-            IList<TConfig> multipleConfigs = await operation.Task;
+            _operation = Addressables.LoadAssetsAsync<TConfig>(typeof(TConfig).Name, null);
+            IList<TConfig> multipleConfigs = await _operation.Task;
             // With no matching assets Config keeps its previous value, null on a fresh instance;
             // with several, only the first is kept.
             if (multipleConfigs.Count > 0)
@@ -50,7 +51,7 @@ namespace Code.Infrastructure.Utils
 
         public void Dispose()
         {
-            Addressables.Release(Config);
+            Addressables.Release(_operation);
         }
     }
 }

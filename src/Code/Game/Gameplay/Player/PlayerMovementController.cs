@@ -75,10 +75,11 @@ namespace Code.Game.Gameplay.Player
             switch (OrientationMethod)
             {
                 case OrientationMethod.TowardsCamera:
-                    // The smoothed rotation is written back into the inputs struct; only that copy
-                    // changes, CurrentRotation stays until the motor applies a rotation.
+                    // The smoothed rotation is written back into the inputs struct and applied to
+                    // the motor.
                     inputs.CameraRotation = Quaternion.Slerp(CurrentRotation, inputs.CameraRotation,
                         OrientationSharpness * Time.deltaTime);
+                    Motor.SetRotation(inputs.CameraRotation);
                     break;
                 case OrientationMethod.TowardsMovement:
                     // The 1.5 degree dead zone stops rotation jitter once the character already
@@ -89,6 +90,7 @@ namespace Code.Game.Gameplay.Player
                         var directionRotation = Quaternion.LookRotation(moveVector, Motor.CharacterUp);
                         inputs.CameraRotation = Quaternion.Slerp(CurrentRotation, directionRotation,
                             OrientationSharpness * Time.deltaTime);
+                        Motor.SetRotation(inputs.CameraRotation);
                     }
                     break;
             }
@@ -112,7 +114,7 @@ namespace Code.Game.Gameplay.Player
                         // Keeps the bottom hemisphere centre fixed so tilting to the slope pivots
                         // about the feet instead of the capsule centre.
                         Motor.SetTransientPosition(initialCharacterBottomHemiCenter -
-                                                   (Motor.CharacterUp * Motor.Capsule.radius));
+                                                   (smoothedGroundNormal * Motor.Capsule.radius));
                         Motor.SetRotation(Quaternion.FromToRotation(Motor.CharacterUp, smoothedGroundNormal) *
                                           CurrentRotation);
                     }

@@ -1,5 +1,4 @@
 using TinyGoose.Tremble;
-using Unity.VisualScripting;
 using UnityEngine;
 
 namespace Code.Game.OfficeGame.Location
@@ -15,7 +14,7 @@ namespace Code.Game.OfficeGame.Location
         /// <summary>
         /// Excluded from Tremble import and from serialization, so it has to be set at runtime.
         /// </summary>
-        [NoTremble, DoNotSerialize]
+        [NoTremble, System.NonSerialized]
         public LocationIDs selfLocationID;
     }
 }
