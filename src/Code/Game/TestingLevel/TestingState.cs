@@ -24,11 +24,11 @@ namespace Code.Game.TestingLevel
             // Passed to the player factory so the spawn can be cancelled through it.
             CancellationTokenSource cancellationTokenSource = new CancellationTokenSource();
             
-           ICameraFactory gameCamera = Container.Resolve<ICameraFactory>();
+           ICameraFactory cameraFactory = Container.Resolve<ICameraFactory>();
            
           // Camera creation is awaited first, because the CameraStateMachine resolved next reads
           // the loaded camera data.
-          var cameraLoadedData = await gameCamera.CreateCameraStateMachine();
+          var cameraLoadedData = await cameraFactory.CreateCameraStateMachine();
 
           CameraStateMachine cameraStateMachine = Container.Resolve<CameraStateMachine>();
           
