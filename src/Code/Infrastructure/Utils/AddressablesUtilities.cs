@@ -1,6 +1,5 @@
 using Cysharp.Threading.Tasks;
 using UnityEngine.AddressableAssets;
-using UnityEngine.ResourceManagement.AsyncOperations;
 
 namespace Code.Infrastructure.Utils
 {
@@ -8,7 +7,7 @@ namespace Code.Infrastructure.Utils
     {
         public static async UniTask<bool> CheckLabelExists(string labelName)
         {
-            AsyncOperationHandle<UnityEngine.AddressableAssets.ResourceLocators.IResourceLocator> operation = Addressables.InitializeAsync();
+            var operation = Addressables.InitializeAsync();
             await operation.Task;
 
             var locator = operation.Result;
